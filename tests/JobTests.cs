@@ -21,4 +21,30 @@ public class JobTests {
 			Assert.Equal(new Color(0.65f, 0.2f, 1, 1), texture.GetPixel(3, 2));
 		}
 	}
+
+	[Fact]
+	public void ClickOnTheGroundWalksThereAndClickOnTheSkyMovesNothing()
+	{
+		Cube_Script cube = Program.BuildScene();
+		cube.gameObject.SendMessage("Start");
+		Animator anim = cube.GetComponent<Animator>();
+		NavMeshAgent agent = cube.GetComponent<NavMeshAgent>();
+
+		// The camera at (0, 5, -10) looks along (0, -1, 4): the middle of the screen is the ground at (0, 0, 10).
+		Program.Frame(cube, new Vector3(400, 300, 0));
+		Assert.InRange(Vector3.Distance(new Vector3(0, 0, 10), agent.destination), 0, 1e-4f);
+		Assert.True(anim.GetBool("Walk"));
+		Program.Frame(cube);
+		Assert.True(anim.GetBool("Walk"));
+		Program.PlayUntilStopped(cube);
+		Assert.Equal(agent.destination, cube.transform.position);
+		Assert.False(anim.GetBool("Walk"));
+
+		Vector3 stand = cube.transform.position;
+		Program.Frame(cube, new Vector3(400, 590, 0));
+		Program.Frame(cube);
+		Assert.Equal(stand, agent.destination);
+		Assert.Equal(stand, cube.transform.position);
+		Assert.False(anim.GetBool("Walk"));
+	}
 }
