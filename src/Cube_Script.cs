@@ -51,8 +51,8 @@ public class Cube_Script : MonoBehaviour {
 		{
 			float fDistance = agent.remainingDistance;
 			// remainingDistance is Infinity while the agent cannot yet tell the distance; Walk is
-			// cleared only on a complete path with exact zero distance left.
-			if (fDistance != Mathf.Infinity && agent.pathStatus == NavMeshPathStatus.PathComplete && agent.remainingDistance == 0)
+			// cleared on a complete path once the agent is within its stopping distance.
+			if (fDistance != Mathf.Infinity && agent.pathStatus == NavMeshPathStatus.PathComplete && agent.remainingDistance <= agent.stoppingDistance)
 			{
 				anim.SetBool("Walk", false);
 			}

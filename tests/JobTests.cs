@@ -46,5 +46,11 @@ public class JobTests {
 		Assert.Equal(stand, agent.destination);
 		Assert.Equal(stand, cube.transform.position);
 		Assert.False(anim.GetBool("Walk"));
+
+		// An agent that halts short of the point still ends the walk.
+		agent.stoppingDistance = 0.5f;
+		Program.Frame(cube, new Vector3(400, 200, 0));
+		Program.PlayUntilStopped(cube);
+		Assert.False(anim.GetBool("Walk"));
 	}
 }

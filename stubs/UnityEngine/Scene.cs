@@ -49,6 +49,7 @@ namespace UnityEngine {
 	public class NavMeshAgent : Component {
 		private Vector3? target;
 		public float speed = 3.5f;
+		public float stoppingDistance;
 
 		/// <summary>Its own position while it has none.</summary>
 		public Vector3 destination { get { return target ?? transform.position; } set { target = value; } }
@@ -56,10 +57,11 @@ namespace UnityEngine {
 		public NavMeshPathStatus pathStatus { get { return NavMeshPathStatus.PathComplete; } }
 		public float remainingDistance { get { return Vector3.Distance(transform.position, destination); } }
 
-		// One frame's walk toward the destination.
+		// One frame's walk toward the destination, until within the stopping distance.
 		private void Update()
 		{
-			transform.position = Vector3.MoveTowards(transform.position, destination, speed * Time.deltaTime);
+			if (remainingDistance > stoppingDistance)
+				transform.position = Vector3.MoveTowards(transform.position, destination, speed * Time.deltaTime);
 		}
 	}
 
