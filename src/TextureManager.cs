@@ -70,9 +70,9 @@ public static class TextureManager {
 		{
 			for (int j = 0; j < iSizeX_bin; ++j)
 			{
-				float x_pos = (float)binaryReader.ReadSingle();
-				float y_pos = (float)binaryReader.ReadSingle();
-				float z_pos = (float)binaryReader.ReadSingle();
+				float x_pos = binaryReader.ReadSingle();
+				float y_pos = binaryReader.ReadSingle();
+				float z_pos = binaryReader.ReadSingle();
 				
 				Color kWorldPosColor = new Color(x_pos, y_pos, z_pos, 1.0f);
 				texWorldPositionFromBin.SetPixel(j, i, kWorldPosColor);
